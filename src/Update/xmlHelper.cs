@@ -1,0 +1,69 @@
+using System.IO;
+using System.Xml;
+
+namespace Update
+{
+    internal class XMLHelper
+    {
+        /// <summary>
+        /// 獲取Icon版本號
+        /// </summary>
+        /// <param name="path">影象檔案夾下的Version.xml</param>
+        public static string InitVersion(string path)
+        {
+            XmlDocument xmldoc = LoadXML(path);
+
+            foreach (XmlNode xn in xmldoc.DocumentElement.ChildNodes)
+            {
+                if (xn.Name == "IconVersion")
+                {
+                    return xn.Attributes["name"].Value;
+                }
+            }
+
+            return "";
+        }
+
+
+
+        public static void SaveVersion(string ldc, string path)
+        {
+            XmlDocument xmld = LoadXML(path);
+            XmlNode root = xmld.DocumentElement;
+            //刪除根節點下的子節點
+            root.RemoveAll();
+
+            XmlDocument doc = root.OwnerDocument;
+            XmlNode curUserNode = doc.CreateNode(XmlNodeType.Element, "IconVersion", "");
+            XmlAttribute uidAttr = doc.CreateAttribute("name");
+
+            uidAttr.Value = ldc;
+
+            curUserNode.Attributes.Append(uidAttr);
+            root.AppendChild(curUserNode);
+
+            xmld.Save(path);
+        }
+
+        private static XmlDocument LoadXML(string path)
+        {
+            XmlDocument xmldoc = new XmlDocument();
+            xmldoc.XmlResolver = null;
+
+            if (File.Exists(path) == false)
+            {
+                xmldoc.LoadXml("<IconVersionList></IconVersionList>");
+                XmlNode root = xmldoc.DocumentElement;
+                xmldoc.InsertBefore(xmldoc.CreateXmlDeclaration("1.0", "utf-8", "yes"), root);
+
+                xmldoc.Save(path);
+            }
+            else
+            {
+                xmldoc.Load(path);
+            }
+
+            return xmldoc;
+        }
+    }
+}
