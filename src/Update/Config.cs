@@ -1,4 +1,5 @@
 using System;
+using ICSharpCode.Core;
 
 namespace Update
 {
@@ -51,6 +52,9 @@ namespace Update
         /// </summary>
         public void LoadConfig()
         {
+            m_UpdateEnabled = PropertyService.Get("Update.UpdateEnabled", false);
+            m_UpdateManually = PropertyService.Get("Update.UpdateManually", false);
+            m_UpdateWhenStart = PropertyService.Get("Update.UpdateWhenStart", true);
         }
 
         /// <summary>
@@ -58,6 +62,9 @@ namespace Update
         /// </summary>
         public void SaveConfig()
         {
+            PropertyService.Set("Update.UpdateEnabled", m_UpdateEnabled);
+            PropertyService.Set("Update.UpdateManually", m_UpdateManually);
+            PropertyService.Set("Update.UpdateWhenStart", m_UpdateWhenStart);
         }
     }
 }

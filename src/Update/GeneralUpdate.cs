@@ -23,19 +23,19 @@ namespace Update
         /// <summary>
         /// 客户端
         /// </summary>
-        ZXVNMS_Ver_36Mon,
+        GALNOLIO_Ver_36Mon,
         /// <summary>
         /// 客户端
         /// </summary>
-        ZXVNMS_Ver_32,
+        GALNOLIO_Ver_32,
         /// <summary>
         /// 客户端
         /// </summary>
-        ZXVNMS_Ver_33,
+        GALNOLIO_Ver_33,
         /// <summary>
         /// 客户端
         /// </summary>
-        ZXVNMS_36Man
+        GALNOLIO_36Man
     }
 
     /// <summary>
@@ -343,15 +343,15 @@ namespace Update
             ClientType ct;
             if (PropertyService.DataDirectory.EndsWith("Data_Mini"))
             {
-                ct = ClientType.ZXVNMS_Ver_33;
+                ct = ClientType.GALNOLIO_Ver_33;
             }
             else if (PropertyService.DataDirectory.EndsWith("DataManager"))
             {
-                ct = ClientType.ZXVNMS_36Man;
+                ct = ClientType.GALNOLIO_36Man;
             }
             else
             {
-                ct = ClientType.ZXVNMS_Ver_36Mon;
+                ct = ClientType.GALNOLIO_Ver_36Mon;
             }
             return ct;
         }

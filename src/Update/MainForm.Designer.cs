@@ -739,7 +739,6 @@ namespace Update
 			this.btnConfig.TabIndex = 3;
 			this.btnConfig.Text = "配置(&C)";
 			this.btnConfig.UseVisualStyleBackColor = true;
-			this.btnConfig.Visible = false;
 			this.btnConfig.Click += new System.EventHandler(this.btnConfig_Click);
 			// 
 			// btnDelete

@@ -113,7 +113,7 @@ namespace Update
 			this.btnUpload.Text = UpdateString.Upload;
 			// plWelcome控件
 			this.lblWelcome1.Text = UpdateString.Welcome;
-			this.lblHelpUpdate.Text = UpdateString.UpdateTORTAVIAZalneDexProduct;
+			this.lblHelpUpdate.Text = UpdateString.UpdateTORTAVIANetViewProduct;
 			this.lblUsingInternet.Text = UpdateString.Internet;
 			this.lblStartSearchUpdate.Text = UpdateString.ClickNext;
 			// plCheck控件

@@ -3,8 +3,6 @@ using System.Text;
 using System.Xml;
 using System.Windows.Forms;
 using System.IO;
-using PeldaLin.IEDP.FtpService;
-using PeldaLin.IEDP.GlobalInfo;
 
 namespace PeldaLin.IEDP.Update
 {

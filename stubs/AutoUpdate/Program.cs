@@ -1,0 +1,16 @@
+// Stand-in of the host's logo updater AutoUpdate.exe: writes the one argument it was started with
+// to AutoUpdate.log beside itself, and ends.
+using System;
+using System.IO;
+
+namespace AutoUpdate
+{
+    internal static class Program
+    {
+        private static void Main(string[] args)
+        {
+            File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AutoUpdate.log"),
+                args[0] + Environment.NewLine);
+        }
+    }
+}
