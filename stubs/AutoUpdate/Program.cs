@@ -9,8 +9,9 @@ namespace AutoUpdate
     {
         private static void Main(string[] args)
         {
-            File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AutoUpdate.log"),
-                args[0] + Environment.NewLine);
+            // the add-in starts it by a path written with '\'
+            string directory = Path.GetDirectoryName(typeof(Program).Assembly.Location.Replace('\\', Path.DirectorySeparatorChar));
+            File.AppendAllText(Path.Combine(directory, "AutoUpdate.log"), args[0] + Environment.NewLine);
         }
     }
 }

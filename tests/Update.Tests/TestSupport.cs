@@ -71,7 +71,7 @@ namespace Update.Tests
                             form.DialogResult = DialogResult.Cancel;
                         }
                     }
-                    else if (next < steps.Length && Window != null && Window.Visible && steps[next]())
+                    else if (next < steps.Length && Application.OpenForms.Cast<Form>().Any(f => f.Visible) && steps[next]())
                     {
                         next++;
                     }

@@ -68,6 +68,9 @@ namespace Update.Tests
                 () => Ui.SetText("rtbUpdateDescription", "3.75 说明") && Ui.Click("btnSave"),
                 () => Ui.Answer("OK"),
                 () => (list = Ui.Get<ListView>("lvVersionList")).Items.Count == 1
+                    && (Ui.Get<ComboBox>("cbClientType").SelectedIndex = 1) == 1,
+                () => list.Items.Count == 0 && (Ui.Get<ComboBox>("cbClientType").SelectedIndex = 0) == 0,
+                () => list.Items.Count == 1
                     && (list.Items[0].Selected = true)
                     && Ui.Text("tbDownloadLink") == "http://127.0.0.1/setup375.exe"
                     && Ui.SetText("tbVersion", "3.76.0.0")
