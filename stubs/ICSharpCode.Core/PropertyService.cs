@@ -13,11 +13,6 @@ namespace ICSharpCode.Core
         private static string m_ConfigDirectory;
         private static string m_DataDirectory;
 
-        public static string ConfigDirectory
-        {
-            get { return m_ConfigDirectory; }
-        }
-
         public static string DataDirectory
         {
             get { return m_DataDirectory; }

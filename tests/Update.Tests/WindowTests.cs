@@ -105,11 +105,15 @@ namespace Update.Tests
                 Ui.Drive(() => new MaintainCommand().Run(),
                     () => (Ui.Get<TabControl>("tcMaintain").SelectedIndex = 1) == 1
                         && Ui.SetText("tbFileForUpload", file)
-                        && Ui.SetText("tbURL", ftp.Url)
+                        && Ui.SetText("tbURL", "")
+                        && Ui.Click("btnUpload"),
+                    () => Ui.Answer("OK"),
+                    () => Ui.SetText("tbURL", ftp.Url)
                         && Ui.SetText("tbUserName", "Anonymous")
                         && Ui.SetText("tbPassword", "Anonymous@Anonymous.com")
                         && Ui.Click("btnUpload"),
                     () => File.Exists(uploaded) && new FileInfo(uploaded).Length == 30000 && Ui.Click("btnCancel"));
+                Assert.Equal(new[] { UpdateString.InputURL }, Ui.Messages);
             }
         }
 
