@@ -23,7 +23,6 @@ namespace TORTAVIA.NetView.Proxy
     public class DataProxy
     {
         private const int NoSuchVersion = 1;
-        private const int UnknownProtocol = 2;
 
         /// <summary>
         /// The versions (Version elements) and the logo record (Logo element, edited by hand).
@@ -39,8 +38,6 @@ namespace TORTAVIA.NetView.Proxy
             {
                 case NoSuchVersion:
                     return "版本信息不存在";
-                case UnknownProtocol:
-                    return "不支持的协议";
                 default:
                     return "未知错误 " + errorCode;
             }
@@ -79,9 +76,6 @@ namespace TORTAVIA.NetView.Proxy
                         "update_result", version != null && version != (string)request.Attribute("logo_version") ? 1 : 0,
                         "logo_file_name", (string)logo.Attribute("logo_file_name"),
                         "logo_version", version);
-                    break;
-                default:
-                    AddRow(result, "IE_RESULT", "ErrorCode", UnknownProtocol);
                     break;
             }
             return result;
