@@ -34,35 +34,30 @@ namespace ICSharpCode.Core
         /// </summary>
         public static string GetString(string name)
         {
-            foreach (ResourceManager strings in m_Strings)
-            {
-                string value = strings.GetString(name);
-                if (value != null)
-                {
-                    return value;
-                }
-            }
-            return name;
+            return Find(m_Strings, name) as string ?? name;
         }
 
         public static Bitmap GetBitmap(string name)
         {
-            return GetImage(name) as Bitmap;
+            return Find(m_Images, name) as Bitmap;
         }
 
         public static Icon GetIcon(string name)
         {
-            return GetImage(name) as Icon;
+            return Find(m_Images, name) as Icon;
         }
 
-        private static object GetImage(string name)
+        /// <summary>
+        /// The object of the key in the first resource that holds it.
+        /// </summary>
+        private static object Find(List<ResourceManager> resources, string name)
         {
-            foreach (ResourceManager images in m_Images)
+            foreach (ResourceManager resource in resources)
             {
-                object image = images.GetObject(name);
-                if (image != null)
+                object value = resource.GetObject(name);
+                if (value != null)
                 {
-                    return image;
+                    return value;
                 }
             }
             return null;
