@@ -69,6 +69,7 @@ namespace Update
                     {
                         m_Result = true;
                     }
+                    form.Dispose();
                 }
                 // 如果不存在升級
                 else

@@ -201,6 +201,7 @@ namespace Update
             catch(Exception ex)
             {
                 LoggingService.Debug("有错误情况"+ex.ToString());
+                infoList.Clear();
             }
             VersionInfo noUpdateInfo = new VersionInfo();
             noUpdateInfo.ErrorInfo = UpdateString.ReturnNoData;

@@ -618,6 +618,10 @@ namespace Update
 				MessageService.ShowError(ex.Message);
 				return;
 			}
+			if (latestVI.ErrorInfo != string.Empty) {
+				DisplayUpdateTip(false, latestVI);
+				return;
+			}
 			
 			DisplayUpdateTip(true, latestVI);
 			btnOk.Enabled = true;
@@ -756,7 +760,7 @@ namespace Update
 				MessageService.ShowError(ex.Message);
 				return;
 			}
-			if (existedInfo != null && existedInfo.Version != vi.Version) {
+			if (errInfo == string.Empty && existedInfo != null && existedInfo.Version != vi.Version) {
 				try {
 					GeneralUpdate.DeleteVersionInfo(existedInfo);
 				} catch (Exception ex) {

@@ -21,6 +21,7 @@ namespace Update
             MainForm form = new MainForm();
             form.DisplayMaintain();
             form.ShowDialog();
+            form.Dispose();
         }
     }
 }

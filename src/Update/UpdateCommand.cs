@@ -23,6 +23,7 @@ namespace Update
             MainForm form = new MainForm();
             form.DisplayUpdate();
             form.ShowDialog();
+            form.Dispose();
         }
     }
 }

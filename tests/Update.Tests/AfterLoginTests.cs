@@ -35,6 +35,19 @@ namespace Update.Tests
         }
 
         [Fact]
+        public void ReadyToDownloadShowsTheErrorTipWhenTheServerHasNoVersion()
+        {
+            Host.Start("Data");
+            using (MainForm form = new MainForm())
+            {
+                form.DisplayReadytoDownloadTip();
+                Assert.Equal(UpdateString.ErrorTip, form.Controls.Find("lblTip", true)[0].Text);
+                Assert.Equal(UpdateString.ReturnNoData, form.Controls.Find("rtbDescription", true)[0].Text);
+                Assert.False(form.Controls.Find("btnOk", true)[0].Enabled);
+            }
+        }
+
+        [Fact]
         public void LogoCheckStartsNothingWhenTheLogoIsCurrent()
         {
             string log = StartLogoCheck("5");

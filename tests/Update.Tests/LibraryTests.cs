@@ -1,8 +1,10 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using PeldaLin.IEDP.Update;
 using Xunit;
@@ -46,6 +48,22 @@ namespace Update.Tests
             Assert.Equal("ftp://127.0.0.1:2121", UpdateService.FtpServerAddr);
             Assert.Equal("zh-CN", UpdateService.GetConfigValue(m_File, null, "Language", false));
             Assert.Equal(string.Empty, UpdateService.GetConfigValue(m_File, null, "Missing", false));
+        }
+
+        [Fact]
+        public void VersionIsReadTheSameUnderACommaCulture()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                typeof(UpdateService).TypeInitializer.Invoke(null, null);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal(3.72f, UpdateService.CurrentVersion);
         }
 
         [Fact]

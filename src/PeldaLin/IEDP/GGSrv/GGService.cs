@@ -355,6 +355,7 @@ namespace PeldaLin.IEDP.GGSrv
                 catch
                 {
                     dr.Close();
+                    connection.Close();
                     return;
                 }
 
@@ -372,6 +373,7 @@ namespace PeldaLin.IEDP.GGSrv
 
             }
             dr.Close();
+            connection.Close();
         }
 
         public static void GetGG(BoxRequestMsg boxRequestMsg)

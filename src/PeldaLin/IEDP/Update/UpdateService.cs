@@ -62,7 +62,7 @@ namespace PeldaLin.IEDP.Update
 						document.DocumentElement.SelectSingleNode("appSettings");
 					foreach (XmlNode node in section.ChildNodes)
 					{
-						if (node.Attributes["key"].Value == keyname)
+						if (node.NodeType == XmlNodeType.Element && node.Attributes["key"].Value == keyname)
 						{
 							rtstr = node.Attributes["value"].Value;
 							break;
@@ -135,7 +135,7 @@ namespace PeldaLin.IEDP.Update
 			string filename = Application.StartupPath + "\\PeldaLin.System.Config";
 			string ver = GetConfigValue(filename, "ApplicationSection", "Version",true);
 			// An empty or non-numeric version throws here, and so fails the static constructor.
-			_currentVersion = float.Parse(ver);
+			_currentVersion = float.Parse(ver, System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		private static void GetGGServerInfo()
