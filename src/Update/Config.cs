@@ -17,7 +17,7 @@ namespace Update
         /// </summary>
         public string Version
         {
-            get { return "3.72.001.0517"; }
+            get { return RevisionClass.FullVersion; }
         }
 
         /// <summary>

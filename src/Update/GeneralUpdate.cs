@@ -183,10 +183,10 @@ namespace Update
                                 for (int i = 0; i < resultTable.Rows.Count; i++)
                                 {
                                     VersionInfo version = new VersionInfo();
-                                    version.ClientType = (ClientType)Enum.ToObject(typeof(ClientType), Convert.ToInt32(resultTable.Rows[i]["client_type"]));
+                                    version.ClientType = (ClientType)Convert.ToInt32(resultTable.Rows[i]["client_type"]);
                                     version.Version = resultTable.Rows[i]["version_info"].ToString();
                                     version.DownloadLink = resultTable.Rows[i]["download_link"].ToString();
-                                    version.ForceUpdateType = (ForceUpdateType)Enum.ToObject(typeof(ForceUpdateType), Convert.ToInt32(resultTable.Rows[i]["is_force_update"]));
+                                    version.ForceUpdateType = (ForceUpdateType)Convert.ToInt32(resultTable.Rows[i]["is_force_update"]);
                                     version.UpdateDescription = resultTable.Rows[i]["description"].ToString();
                                     version.Size = Convert.ToInt32(resultTable.Rows[i]["size"]);
                                     version.ErrorInfo = string.Empty;

@@ -46,10 +46,10 @@ namespace Update
                         && MessageBox.Show(StringParser.Parse("系统需要下载新的图片资源，确认下载?"), StringParser.Parse("询问"), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
                         LoggingService.Info(resultSet.GetXml());
-                        string updatefiePath = Application.ExecutablePath;
+                        string updateFilePath = Application.ExecutablePath;
                         string parentProcessName = Process.GetCurrentProcess().ProcessName;
                         string parentProcessPid = Process.GetCurrentProcess().Id.ToString();
-                        string arg = updatefiePath + "@" + parentProcessName + "@" + parentProcessPid
+                        string arg = updateFilePath + "@" + parentProcessName + "@" + parentProcessPid
                             + "@" + ModuleManager.Instance.Context.IP + "@" + ModuleManager.Instance.Context.Port
                             + "@" + result.Rows[0]["logo_file_name"].ToString() + "@" + result.Rows[0]["logo_version"].ToString();
                         arg += "@" + ModuleManager.Instance.Context.User.Name + "@" + ModuleManager.Instance.Context.User.RealPassword;

@@ -211,7 +211,7 @@ namespace Update
 		
 		private void InitListView()
 		{
-			ListViewSortManager listViewSortManager = new ListViewSortManager(
+			new ListViewSortManager(
 				this.lvVersionList, 
 				new Type[] {
 					typeof(ListViewTextSort),
@@ -282,23 +282,23 @@ namespace Update
 			
 			lvVersionList.View = View.Details;
 			lvVersionList.FullRowSelect = true;
-			ColumnHeader newColum = new ColumnHeader();
-			newColum.Name = "chClientType";
-			newColum.Text = UpdateString.ClientType;
-			newColum.Width = 100;
-			lvVersionList.Columns.Add(newColum);
+			ColumnHeader newColumn = new ColumnHeader();
+			newColumn.Name = "chClientType";
+			newColumn.Text = UpdateString.ClientType;
+			newColumn.Width = 100;
+			lvVersionList.Columns.Add(newColumn);
 			
-			newColum = new ColumnHeader();
-			newColum.Name = "chVersion";
-			newColum.Text = UpdateString.Version;
-			newColum.Width = 100;
-			lvVersionList.Columns.Add(newColum);
+			newColumn = new ColumnHeader();
+			newColumn.Name = "chVersion";
+			newColumn.Text = UpdateString.Version;
+			newColumn.Width = 100;
+			lvVersionList.Columns.Add(newColumn);
 			
-			newColum = new ColumnHeader();
-			newColum.Name = "chForceUpdateType";
-			newColum.Text = UpdateString.ForceUpdateType;
-			newColum.Width = 100;
-			lvVersionList.Columns.Add(newColum);
+			newColumn = new ColumnHeader();
+			newColumn.Name = "chForceUpdateType";
+			newColumn.Text = UpdateString.ForceUpdateType;
+			newColumn.Width = 100;
+			lvVersionList.Columns.Add(newColumn);
 			
 			viList = GeneralUpdate.GetVersionList(false, type);
 			foreach (VersionInfo vi in viList) {
@@ -496,7 +496,7 @@ namespace Update
 				percentage = 100;
 			} else {
 				percentage = Convert.ToInt32((double)e.BytesReceived 
-					/ (double)latestVI.Size
+					/ latestVI.Size
 					* 100d);
 			}
 			pbCheck.Value = percentage;
@@ -589,7 +589,6 @@ namespace Update
 		private void rtbLearnMore_LinkClicked(object sender, LinkClickedEventArgs e)
 		{
 			try {
-				Process myProcess = new Process();
 				Process.Start("IExplore.exe", e.LinkText);
 			} catch(Exception ex) {
 				MessageService.ShowError(ex.Message);
@@ -739,8 +738,7 @@ namespace Update
 		
 		private void btnSave_Click(object sender, EventArgs e)
 		{
-			bool f = IsVersionInfoPrepared();
-			if (!f) {
+			if (!IsVersionInfoPrepared()) {
 				return;
 			}
 			

@@ -19,32 +19,32 @@ namespace Update
         /// 下载升级配置文件
         /// </summary>
         /// <param name="URL">文件所在服务器位置</param>
-        /// <param name="Path">升级文件缓存位置</param>
-        /// <param name="Paths">远程升级文件保存位置</param>
-        /// <param name="Pathss">本地升级文件保存位置</param>
+        /// <param name="cachePath">升级文件缓存位置</param>
+        /// <param name="remoteXmlPath">远程升级文件保存位置</param>
+        /// <param name="localXmlPath">本地升级文件保存位置</param>
         /// <returns></returns>
-        public object[] Download(string URL, string Path, string Paths, string Pathss)
+        public object[] Download(string URL, string cachePath, string remoteXmlPath, string localXmlPath)
         {
             object[] value = new object[2];
             try
             {
                 #region xml文件读取
-                if (!File.Exists(Pathss.ToString()))
+                if (!File.Exists(localXmlPath.ToString()))
                 {
-                    Paths = Path.ToString() + "\\SystemUpdate.xml";
+                    remoteXmlPath = cachePath.ToString() + "\\SystemUpdate.xml";
                     DataSet ds = new DataSet();
-                    DownFiles(URL.ToString(), Paths);
-                    ds.ReadXml(Paths);//读取xml文件
-                    File.Delete(Paths);
+                    DownFiles(URL.ToString(), remoteXmlPath);
+                    ds.ReadXml(remoteXmlPath);//读取xml文件
+                    File.Delete(remoteXmlPath);
                     ds.Tables[0].Columns.Remove("name");
                     ds.Tables[0].Columns.Remove("file");
-                    ds.WriteXml(Pathss);//将截取后的xml保存为本地升级文件
+                    ds.WriteXml(localXmlPath);//将截取后的xml保存为本地升级文件
                 }
-                DownFiles(URL.ToString(), Paths);
+                DownFiles(URL.ToString(), remoteXmlPath);
                 DataSet ds1 = new DataSet();
                 DataSet ds2 = new DataSet();
-                ds1.ReadXml(Paths);
-                ds2.ReadXml(Pathss);
+                ds1.ReadXml(remoteXmlPath);
+                ds2.ReadXml(localXmlPath);
                 value[0] = ds1;
                 value[1] = ds2;
                 #endregion

@@ -26,7 +26,7 @@ namespace Update
 
 
 
-        public static void SaveVersion(string ldc, string path)
+        public static void SaveVersion(string version, string path)
         {
             XmlDocument xmld = LoadXML(path);
             XmlNode root = xmld.DocumentElement;
@@ -34,13 +34,13 @@ namespace Update
             root.RemoveAll();
 
             XmlDocument doc = root.OwnerDocument;
-            XmlNode curUserNode = doc.CreateNode(XmlNodeType.Element, "IconVersion", "");
-            XmlAttribute uidAttr = doc.CreateAttribute("name");
+            XmlNode versionNode = doc.CreateNode(XmlNodeType.Element, "IconVersion", "");
+            XmlAttribute nameAttr = doc.CreateAttribute("name");
 
-            uidAttr.Value = ldc;
+            nameAttr.Value = version;
 
-            curUserNode.Attributes.Append(uidAttr);
-            root.AppendChild(curUserNode);
+            versionNode.Attributes.Append(nameAttr);
+            root.AppendChild(versionNode);
 
             xmld.Save(path);
         }
