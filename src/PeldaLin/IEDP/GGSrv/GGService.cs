@@ -30,22 +30,22 @@ namespace PeldaLin.IEDP.GGSrv
             connection = null;
             dbcommand = null;
             dataAdapt = null;
-            string ss = UpdateService.DataBaseConecString;
+            string connectString = UpdateService.DataBaseConecString;
             string type =UpdateService.DataBaseTypeString;
             switch (type.ToLower())
             {
                 case "access":
-                    connection = new OleDbConnection(ss);
+                    connection = new OleDbConnection(connectString);
                     dbcommand = new OleDbCommand();
                     dataAdapt = new OleDbDataAdapter();
                     break;
                 case "sqlserver":
-                    connection = new SqlConnection(ss);
+                    connection = new SqlConnection(connectString);
                     dbcommand = new SqlCommand();
                     dataAdapt = new SqlDataAdapter();
                     break;
                 case "oracle":
-                    connection = new OracleConnection(ss);
+                    connection = new OracleConnection(connectString);
                     dbcommand = new OracleCommand();
                     dataAdapt = new OracleDataAdapter();
                     break;
@@ -119,9 +119,9 @@ namespace PeldaLin.IEDP.GGSrv
             WebResponse wr = wq.GetResponse();
             Stream responsestream = wr.GetResponseStream();
             Encoding encode = Encoding.GetEncoding("GB2312");
-            StreamReader projl = new StreamReader(responsestream, encode);
-            string retstr = projl.ReadToEnd();
-            projl.Close();
+            StreamReader reader = new StreamReader(responsestream, encode);
+            string retstr = reader.ReadToEnd();
+            reader.Close();
             responsestream.Close();
             wr.Close();
             XmlDocument ret = new XmlDocument();
@@ -149,14 +149,14 @@ namespace PeldaLin.IEDP.GGSrv
 
 
 
-        static void DoGetGG(XmlDocument ggdoc,bool isnetgg,string sourPath)
+        static void DoGetGG(XmlDocument ggdoc,bool isnetgg,string sourcePath)
         {
 
             string ftpservaddr = UpdateService.FtpServerAddr;
             // Iterates a deep copy of the root, so the caller's document is not touched while
             // nodes are read.
-            XmlNode untouchenode =(XmlNode)ggdoc.DocumentElement.CloneNode(true);
-            foreach (XmlNode node in untouchenode.ChildNodes)
+            XmlNode untouchednode = ggdoc.DocumentElement.CloneNode(true);
+            foreach (XmlNode node in untouchednode.ChildNodes)
             {
                 string xh;
                 string wjkzm;
@@ -184,15 +184,15 @@ namespace PeldaLin.IEDP.GGSrv
                     continue;
                 }
 
-                string bullentinpath = Application.StartupPath + "\\..\\Bulletin\\" + fbn +"\\"+fby;
-                string filePathName= bullentinpath  + "\\" + wjkzm ;
+                string bulletinpath = Application.StartupPath + "\\..\\Bulletin\\" + fbn +"\\"+fby;
+                string filePathName= bulletinpath  + "\\" + wjkzm ;
                 // Year, month and file name come from the server or from a source folder; the
                 // target must resolve under the Bulletin folder before anything is created or
                 // written.
                 if (!IsInBulletinFolder(filePathName))
                     continue;
-                if (!Directory.Exists(bullentinpath))
-                    Directory.CreateDirectory(bullentinpath);
+                if (!Directory.Exists(bulletinpath))
+                    Directory.CreateDirectory(bulletinpath);
                 // Clears attributes such as read-only on an existing file so the download or copy
                 // can overwrite it.
                 if (File.Exists(filePathName))
@@ -220,7 +220,7 @@ namespace PeldaLin.IEDP.GGSrv
                     }
                     else
                     {
-                        string ftppath = sourPath + "\\" + fbn + "\\" + fby+ "\\" + wjkzm;
+                        string ftppath = sourcePath + "\\" + fbn + "\\" + fby+ "\\" + wjkzm;
                         File.Copy(ftppath, filePathName, true);
                     }
                 }
@@ -324,20 +324,20 @@ namespace PeldaLin.IEDP.GGSrv
                   connection.Open();
             dbcommand.CommandText = "select  FBN,FBY,FTPFWQWJM,GGContent from IEDP_GGInfos  where BDSWJG_DM='" + SqlQuote(BDZGSWJGDM) +"'";
             IDataReader dr = dbcommand.ExecuteReader();
-            string bullenrpath = Application.StartupPath + "\\..\\Bulletin\\";
+            string bulletinpath = Application.StartupPath + "\\..\\Bulletin\\";
             byte[] buf = new byte[512];
             while (dr.Read())
             {
                 string dirname=dr.GetString(0) + "\\" + dr.GetString(1);
                 string fname = dr.GetString(2);
-                if (!IsInBulletinFolder(bullenrpath + dirname + "\\" + fname))
+                if (!IsInBulletinFolder(bulletinpath + dirname + "\\" + fname))
                     continue;
                 // Files already on disk are never rewritten from the database.
-                if (File.Exists(bullenrpath + dirname + "\\" + fname))
+                if (File.Exists(bulletinpath + dirname + "\\" + fname))
                     continue;
-                if (!Directory.Exists(bullenrpath + dirname))
-                    Directory.CreateDirectory(bullenrpath + dirname);
-                MemoryStream mystrem = new MemoryStream();
+                if (!Directory.Exists(bulletinpath + dirname))
+                    Directory.CreateDirectory(bulletinpath + dirname);
+                MemoryStream contentstream = new MemoryStream();
                 
                 long index = 0;
                 try
@@ -347,7 +347,7 @@ namespace PeldaLin.IEDP.GGSrv
                     long readSize = dr.GetBytes(3, index, buf, 0, 512);
                     while (readSize > 0)
                     {
-                        mystrem.Write(buf, 0, (int)readSize);
+                        contentstream.Write(buf, 0, (int)readSize);
                         index += readSize;
                         readSize = dr.GetBytes(3, index, buf, 0, 512);
                     }
@@ -361,14 +361,14 @@ namespace PeldaLin.IEDP.GGSrv
 
                 // A row with no stored content writes no file, so it can be fetched on a later
                 // pass.
-                if (mystrem.Length <= 0)
+                if (contentstream.Length <= 0)
                     continue;
-                FileStream filestream = new FileStream(bullenrpath + dirname + "\\" + fname, FileMode.Create);
-                byte[] tmpbuf = new byte[mystrem.Length];
-                mystrem.Seek(0, SeekOrigin.Begin);
-                mystrem.Read(tmpbuf, 0, (int)mystrem.Length);
+                FileStream filestream = new FileStream(bulletinpath + dirname + "\\" + fname, FileMode.Create);
+                byte[] tmpbuf = new byte[contentstream.Length];
+                contentstream.Seek(0, SeekOrigin.Begin);
+                contentstream.Read(tmpbuf, 0, (int)contentstream.Length);
                 filestream.Write(tmpbuf, 0, tmpbuf.Length);
-                mystrem.Close();
+                contentstream.Close();
                 filestream.Close();
 
             }
@@ -405,7 +405,7 @@ namespace PeldaLin.IEDP.GGSrv
 
         }
 
-        public static void GetGG(XmlDocument ggdoc,string sourPath)
+        public static void GetGG(XmlDocument ggdoc,string sourcePath)
         {
             if (UpdateService.EdtionType.ToLower() == "fp_netclient")
             {
@@ -417,7 +417,7 @@ namespace PeldaLin.IEDP.GGSrv
                 return;
             }
 
-            DoGetGG(ggdoc, false, sourPath);
+            DoGetGG(ggdoc, false, sourcePath);
             
         }
 

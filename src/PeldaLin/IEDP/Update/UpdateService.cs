@@ -30,7 +30,7 @@ namespace PeldaLin.IEDP.Update
             GetDataBaseTypeStr();
             GetDatabaseConnectString();
             GetEdtionType();
-            GetFpClintID();
+            GetFpClientID();
 
         }
 
@@ -152,7 +152,7 @@ namespace PeldaLin.IEDP.Update
 	        _edtionType = GetConfigValue(filename, "ApplicationSection", "EditionType",true);
 		}
 
-        private static void GetFpClintID()
+        private static void GetFpClientID()
         {
             string filename = Application.StartupPath + "\\PeldaLin.IEDP.Config";
 			try
@@ -186,10 +186,10 @@ namespace PeldaLin.IEDP.Update
 
 		public static bool ISUSEPROXY()
 		{
-			string projflag = GetConfigValue(Application.StartupPath + "\\PeldaLin.IEDP.Config", "NetParamSection", "ProxyEnable",true);
+			string proxyFlag = GetConfigValue(Application.StartupPath + "\\PeldaLin.IEDP.Config", "NetParamSection", "ProxyEnable",true);
 			// Only the exact value "1" turns the proxy on; any other value, or none, means a
 			// direct connection.
-			return projflag == "1";
+			return proxyFlag == "1";
 		}
 
 		public static string[] GetPROXYServer()
@@ -202,8 +202,8 @@ namespace PeldaLin.IEDP.Update
 
 		public static bool ISPROXYNEEDAUTH()
 		{
-			string projflag = GetConfigValue(Application.StartupPath + "\\PeldaLin.IEDP.Config", "NetParamSection", "AuthEnable",true);
-			return projflag == "1";
+			string authFlag = GetConfigValue(Application.StartupPath + "\\PeldaLin.IEDP.Config", "NetParamSection", "AuthEnable",true);
+			return authFlag == "1";
 		}
 
 		public static string[] GetProxyAuthInfo()
@@ -228,26 +228,26 @@ namespace PeldaLin.IEDP.Update
 
 			string cfgfilename = Application.StartupPath + "\\PeldaLin.IEDP.Config";
 
-			string er = GetConfigValue(cfgfilename, "DataBaseSection", "ConnectionString",true);
+			string connectString = GetConfigValue(cfgfilename, "DataBaseSection", "ConnectionString",true);
 			// The stored connection string is Base64 text and passes through this conversion
 			// before use.
-			er = EncryptString(er);
+			connectString = DecryptString(connectString);
 
 			// For Access the second segment is always replaced by the database file under the Data
 			// folder next to the program, so the configured path is ignored; the string must have
 			// at least three ';'-separated parts.
 			if (_dataBaseTypeStr.ToLower() == "access")
 			{
-				string[] temp = er.Split(';');
+				string[] temp = connectString.Split(';');
 				temp[1] = "Data Source=" + Application.StartupPath + "\\..\\Data\\IEDP.MDB";
-				er = temp[0] + ";" + temp[1] + ";" + temp[2] + ";";
+				connectString = temp[0] + ";" + temp[1] + ";" + temp[2] + ";";
 
 			}
-			_dataConnecStr = er;
+			_dataConnecStr = connectString;
 		}
-        static string EncryptString(string toDecryptSring)
+        static string DecryptString(string toDecryptString)
         {
-            string retString = toDecryptSring;
+            string retString = toDecryptString;
             ASCIIEncoding ByteConverter = new ASCIIEncoding();
             System.Security.Cryptography.TripleDESCryptoServiceProvider DES = new
 System.Security.Cryptography.TripleDESCryptoServiceProvider();
